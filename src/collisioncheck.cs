@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class collisioncheck : MonoBehaviour
+{
+    public static bool isGameOver, isGameFinish;
+    public static int score;
+
+    // The statics outlive a scene load: each level starts clear, with the score that restart stored.
+    void Start()
+    {
+        isGameOver = isGameFinish = false;
+        score = PlayerPrefs.GetInt("currentScore");
+    }
+
+    void OnCollisionEnter(Collision collision)
+    {
+        if (collision.gameObject.tag == "danger") isGameOver = true;
+        if (collision.gameObject.tag == "finish") isGameFinish = true;
+    }
+
+    // After the rewarded video the run goes on.
+    public void Reset()
+    {
+        isGameOver = false;
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class uiScript : MonoBehaviour
+{
+    public static bool tAdShow;
+    public GameObject gameOverPanel;
+    bool hasShownPanel;
+
+    // Shows the panel and asks AdScript for the interstitial once per loss.
+    void Update()
+    {
+        if (collisioncheck.isGameOver && !hasShownPanel)
+        {
+            hasShownPanel = true;
+            gameOverPanel.SetActive(true);
+            tAdShow = true;
+        }
+    }
+
+    public void Reset()
+    {
+        gameOverPanel.SetActive(false);
+        hasShownPanel = false;
+    }
+}
