@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-// Plays the engine for one level: builds it, sends Start and Update, moves the ball, delivers collisions.
+// Plays the engine for one level: builds it, sends Start and Update.
 public static class Program
 {
     // The level as its scene holds it, started; returns the camera object.

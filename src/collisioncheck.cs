@@ -18,7 +18,6 @@ public class collisioncheck : MonoBehaviour
         if (collision.gameObject.tag == "finish") isGameFinish = true;
     }
 
-    // After the rewarded video the run goes on.
     public void Reset()
     {
         isGameOver = false;

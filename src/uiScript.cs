@@ -6,7 +6,6 @@ public class uiScript : MonoBehaviour
     public GameObject gameOverPanel;
     bool hasShownPanel;
 
-    // Shows the panel and asks AdScript for the interstitial once per loss.
     void Update()
     {
         if (collisioncheck.isGameOver && !hasShownPanel)

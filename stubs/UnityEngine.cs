@@ -10,11 +10,7 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-        {
-            t = Math.Clamp(t, 0, 1);
-            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-        }
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => new(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
     }
 
     public class Transform { public Vector3 position; }
@@ -38,7 +34,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public void Invoke(string methodName, float time) => Call(methodName, null); // no clock: runs at once
-        // Calls the named method, public or private, if this script has it.
         internal void Call(string methodName, object value) =>
             GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?.Invoke(this, value == null ? null : new[] { value });
@@ -48,7 +43,6 @@ namespace UnityEngine
 
     public class AudioClip { public string name; }
 
-    // Stands in for the speaker.
     public class AudioSource { public void PlayOneShot(AudioClip clip, float volume) => Debug.Log(clip.name + " " + volume); }
 
     public static class Debug { public static void Log(object message) => Console.WriteLine(message); }
