@@ -28,6 +28,14 @@ public class AdScript : MonoBehaviour
         LoadVideoAd();
     }
 
+    void OnDestroy()
+    {
+        MyRewardVideoAd.OnAdRewarded -= this.HandleOnAdRewarded;
+        MyRewardVideoAd.OnAdClosed -= this.HandleRewardBasedVideoClosed;
+        interstitial.OnAdClosed -= Interstitial_OnAdClosed;
+        interstitial.Destroy();
+    }
+
     void Update()
     {
         // hasShownAdOneTime is never cleared, so at most one interstitial is shown per scene load.
@@ -94,6 +102,7 @@ public class AdScript : MonoBehaviour
         if (MyRewardVideoAd.IsLoaded())
         {
             Debug.Log("show Video Ad");
+            islod.SetActive(false);
             MyRewardVideoAd.Show();
         }
         else

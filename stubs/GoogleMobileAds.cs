@@ -17,6 +17,7 @@ public class InterstitialAd
     public void LoadAd(AdRequest request) => loaded = true;
     public bool IsLoaded() => loaded;
     public void Show() { loaded = false; OnAdClosed?.Invoke(this, EventArgs.Empty); }
+    public void Destroy() => loaded = false;
 }
 
 // A video pays its reward, then closes.

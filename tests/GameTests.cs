@@ -85,7 +85,7 @@ public class GameTests
         Assert.True(ads.islod.activeSelf);
         ads.showVideoAd();
         Frame();
-        Assert.False(collisioncheck.isGameOver);
+        Assert.False(collisioncheck.isGameOver || ads.islod.activeSelf);
     }
 
     [Fact]
