@@ -32,7 +32,7 @@ public class buttonsScript : MonoBehaviour
                 }
                 else
                 {
-                    SceneManager.LoadScene((SceneManager.GetActiveScene().buildIndex + 1));
+                    SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
                 }
             }
 
